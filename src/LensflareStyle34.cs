@@ -1,0 +1,9 @@
+/// <summary>
+/// Lens flare styles; Combined applies both of the other styles.
+/// </summary>
+public enum LensflareStyle34
+{
+	Ghosting,
+	Anamorphic,
+	Combined,
+}
