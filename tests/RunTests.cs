@@ -171,8 +171,9 @@ public class RunTests : GameTest {
 		Assert.True(Shows("highscore"));
 		Assert.Equal(1300, PreviewLabs.PlayerPrefs.GetInt("kacaltin"));
 		Assert.Equal(300 + metres, PreviewLabs.PlayerPrefs.GetInt("highscore"));
-		Do("wait 1");
+		Do("wait 25");
 		Assert.Equal(camera, GameObject.Find("Main Camera").transform.position.z);
+		Assert.True(Shows("highscore"));
 		Do("click 540 960", "click 540 1785", "click 135 1785");
 		Assert.Contains("open market://details?id=YOUR_APP_ID", Printed);
 		Assert.Contains("leaderboard: submit YOUR_LEADERBOARD_ID " + (300 + metres), Printed);

@@ -30,11 +30,12 @@ public class SceneryTests : GameTest {
 		Load("1");
 		Fill(Coins);
 		HashSet<GameObject> groups = new HashSet<GameObject>();
-		for (int frame = 0; frame < 3000; frame++) {
+		while (Z < 408) {
 			Engine.Step();
 			groups.UnionWith(Live("altinlar"));
 		}
 		Assert.InRange(groups.Count(group => group.active), groups.Count / 4, groups.Count * 3 / 4);
+		Assert.Equal(3 * groups.Count(group => group.active && group.transform.position.z < Z - 5), Count);
 		float camera = GameObject.Find("Main Camera").transform.position.z;
 		Assert.Equal(camera + 35, GameObject.Find("sehir").transform.position.z, 3);
 		Assert.Equal(camera + 39, GameObject.Find("isik").transform.position.z, 3);
