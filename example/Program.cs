@@ -23,7 +23,7 @@ public static class Program {
 		try {
 			if (words.Length == 0) return;
 			else if (words[0] == "wait") Engine.Run(Number(words[1]));
-			else if (line.Trim() == "key space") Engine.Step(space: true);
+			else if (words[0] == "key" && words[1] == "space") Engine.Step(space: true);
 			else if (words[0] == "tilt") Input.acceleration = new Vector3(Number(words[1]), 0, 0);
 			else if (words[0] == "touch") Engine.Step(new[] { new Touch { phase = Phase(words[1]), position = new Vector2(Number(words[2]), Number(words[3])) } });
 			else if (words[0] == "click") Engine.Step(click: new Vector2(Number(words[1]), Number(words[2])));
