@@ -107,8 +107,6 @@ namespace UnityEngine {
 			GUI.click = click;
 			foreach (MonoBehaviour b in Behaviours()) if (b.started) Call(b, "OnGUI");
 			GUI.click = null;
-			Input.frameTouches = new Touch[0];
-			Input.spaceDown = false;
 			foreach (GameObject o in doomed) {
 				o.transform.parent = null;
 				Remove(o);
@@ -139,13 +137,13 @@ namespace UnityEngine {
 				}
 			touching = now;
 			foreach ((Collider a, Collider b) in entered) {
-				Send(a.gameObject, "OnTriggerEnter", b);
-				Send(b.gameObject, "OnTriggerEnter", a);
+				Send(a.gameObject, b);
+				Send(b.gameObject, a);
 			}
 		}
 
-		static void Send(GameObject o, string method, object argument) {
-			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList()) Call(b, method, argument);
+		static void Send(GameObject o, Collider other) {
+			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList()) Call(b, "OnTriggerEnter", other);
 		}
 
 		/// <summary>
