@@ -25,10 +25,6 @@ namespace UnityEngine {
 		public static float deltaTime {
 			get { return frameTime; }
 		}
-
-		public static float time {
-			get { return (float)now; }
-		}
 	}
 
 	public static class Input {
