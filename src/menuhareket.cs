@@ -311,10 +311,11 @@ public class menuhareket : MonoBehaviour {
 
 					}
 					
-					else if(hit.collider.gameObject.name=="runclick")
+					else if(hit.collider.gameObject.name=="runclick" && kamerayeri!=6)
 					{
 						// The current camera spot is also the scene name to load, so spot 3 loads
-						// scene "3".
+						// scene "3". Once a load is under way the camera is bound for spot 6 and
+						// the run button does nothing more.
 						hangibolum=kamerayeri;
 						kamerayeri=6;
 						

@@ -64,7 +64,8 @@ public class MenuTests : GameTest {
 	public void TheRunButtonShowsABannerAndLoadsTheSpotsLevelSixSecondsLater() {
 		Stored("ilkgiris", 1);
 		Program.Open();
-		Do(Play, "wait 3", RunButton);
+		// A second tap lower on the run button, before the camera has left it, changes nothing.
+		Do(Play, "wait 3", RunButton, "wait 0.02", "touch began 540 330");
 		Assert.Contains("ad: banner", Printed);
 		Do("wait 5.9");
 		Assert.Equal("Menu", Application.loadedLevelName);
