@@ -114,11 +114,13 @@ public class hareket : MonoBehaviour {
                         baslangic = sarsinti.position.y;
                     }
                     // An upward drag longer than a twentieth of the screen height jumps. On a 1920
-                    // pixel screen that is 96 pixels.
+                    // pixel screen that is 96 pixels. The start point is then put out of reach, so
+                    // a swipe jumps once.
                     if (sarsinti.phase == TouchPhase.Moved) if (!(sarsinti.position.y - baslangic <= Screen.height / 20)) {
                         anim.SetTrigger(jumpHash);
                         ziplamaObject.audio.Play();
                         ziplamami = true;
+                        baslangic = double.MaxValue;
                     }
                     // A release within 10 pixels vertically of the touch start fires the held
                     // weapon. Only the dynamite plays the throw animation.
@@ -156,8 +158,9 @@ public class hareket : MonoBehaviour {
 
     public void OnTriggerEnter(Collider col) {
         if (col.gameObject.name == "magnet") {
-            // The magnet runs for 10 seconds. magnetfonksiyon cancels every pending call by name,
-            // so a second magnet does not extend the first.
+            // The magnet runs for 10 seconds from the last one taken: the pending call is
+            // cancelled first, and magnetfonksiyon cancels its own repeat.
+            CancelInvoke("magnetfonksiyon");
             InvokeRepeating("magnetfonksiyon", 10, 10);
             Vector3 olcek = magnetobject.transform.localScale;
             olcek.z = 1;
@@ -199,7 +202,10 @@ public class hareket : MonoBehaviour {
         yield return new WaitForSeconds(time);
         biseyvarmi = 0;
         // The weapon appears only after the 0.3 second delay, so the throw animation plays first.
-        if (silah == 1) Instantiate(balkabagi, new Vector3(zombieli.transform.position.x, zombieli.transform.position.y + 0.1f, zombieli.transform.position.z), Quaternion.identity); else if (silah == 2) Instantiate(fuze, new Vector3(-0.3818618f, 13.76641f, transform.position.z + 20), Quaternion.identity); else if (silah == 3) {
+        // silah is cleared before the slow motion, so a pickup taken meanwhile is kept.
+        int kullanilan = silah;
+        silah = 0;
+        if (kullanilan == 1) Instantiate(balkabagi, new Vector3(zombieli.transform.position.x, zombieli.transform.position.y + 0.1f, zombieli.transform.position.z), Quaternion.identity); else if (kullanilan == 2) Instantiate(fuze, new Vector3(-0.3818618f, 13.76641f, transform.position.z + 20), Quaternion.identity); else if (kullanilan == 3) {
             Time.timeScale = 0.2f;
             muzik.audio.pitch = muzik.audio.pitch - 0.6f;
             // WaitForSeconds uses scaled time, so at 0.2 this lasts about 5 real seconds.
@@ -207,7 +213,6 @@ public class hareket : MonoBehaviour {
             Time.timeScale = 1;
             muzik.audio.pitch = muzik.audio.pitch + 0.6f;
         }
-        silah = 0;
         Debug.Log("time ended");
         canCallFunction = true;
     }

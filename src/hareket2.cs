@@ -149,13 +149,13 @@ public class hareket2 : MonoBehaviour {
                     if (t.phase == TouchPhase.Moved)
                     {
                         // An upward drag longer than a twentieth of the screen height counts as a
-                        // jump. It is checked on every Moved event, so one long swipe can trigger
-                        // again.
+                        // jump. The start point is then put out of reach, so a swipe jumps once.
                         if (t.position.y - baslangic > (Screen.height/20))//eÄŸer yukarÄ± sÃ¼rÃ¼klenmiÅŸse
                         {
                             anim.SetTrigger(jumpHash);//zÄ±pla
                             ziplamaObject.audio.Play();
                             ziplamami = true;
+                            baslangic = double.MaxValue;
                         }
 
                     }
@@ -235,9 +235,10 @@ public class hareket2 : MonoBehaviour {
 
         if (col.gameObject.name == "magnet")//magnete dokunma
         {
-            // The magnet runs out after 10 seconds. magnetfonksiyon cancels its own repeat, so
-            // this acts as a one-shot timer. The z scale of magnetobject set here acts as the
-            // on/off switch.
+            // The magnet runs out 10 seconds after the last one taken. magnetfonksiyon cancels its
+            // own repeat, so this acts as a one-shot timer. The z scale of magnetobject set here
+            // acts as the on/off switch.
+            CancelInvoke("magnetfonksiyon");
             InvokeRepeating("magnetfonksiyon", 10, 10);
             Vector3 scale = magnetobject.transform.localScale;
             scale.z = 1;
@@ -289,7 +290,8 @@ public class hareket2 : MonoBehaviour {
     /// <summary>
     /// Cooldown shared by jumps and weapon use: canCallFunction stays false while this runs, so a
     /// second tap does not start another coroutine. The weapon effect fires after the delay, and
-    /// silah is reset to 0 at the end, so each pickup is used only once.
+    /// silah is reset to 0 then, so each pickup is used only once and one taken during the slow
+    /// motion is kept.
     /// </summary>
     public IEnumerator Wait(float time)//Bundan sonrasÄ± silahlar iÃ§in cooltime (GCD)
     {
@@ -297,13 +299,15 @@ public class hareket2 : MonoBehaviour {
         Debug.Log("time started");
         yield return new WaitForSeconds(time);
         biseyvarmi = 0;
-        if (silah == 1)//dinamit
+        int kullanilan = silah;
+        silah = 0;
+        if (kullanilan == 1)//dinamit
             Instantiate(balkabagi, new Vector3(zombieli.transform.position.x, zombieli.transform.position.y+0.1f, zombieli.transform.position.z), Quaternion.identity);
-        else if (silah == 2)//fuze
+        else if (kullanilan == 2)//fuze
         {
             Instantiate(fuze, new Vector3(-0.3818618f, 13.76641f, this.transform.position.z+20), Quaternion.identity);
         }
-        else if(silah==3)//slowdown
+        else if(kullanilan==3)//slowdown
         {
             // Slow motion lasts one scaled second, so about five real seconds at timeScale 0.2.
             // The pitch is lowered and then raised by the same 0.6, so the speed-ups added
@@ -314,7 +318,6 @@ public class hareket2 : MonoBehaviour {
             Time.timeScale = 1;
             muzik.audio.pitch += 0.6f;
         }
-        silah = 0;
         Debug.Log("time ended");
         canCallFunction = true;
     }

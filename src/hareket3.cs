@@ -153,12 +153,14 @@ public class hareket3 : MonoBehaviour{
 					if (touch.phase == TouchPhase.Moved)
 					{
 						// An upward swipe longer than a twentieth of the screen height counts as a
-						// jump. On a 1920-pixel-high screen that is 96 pixels.
+						// jump. On a 1920-pixel-high screen that is 96 pixels. The start point is
+						// then put out of reach, so a swipe jumps once.
 						if(touch.position.y-baslangic > (Screen.height/20))
 						{	
 							anim.SetTrigger(jumpHash);
 							ziplamaObject.audio.Play();
 							ziplamami= true;
+							baslangic = double.MaxValue;
 						}
 					}
 						
@@ -275,8 +277,9 @@ public class hareket3 : MonoBehaviour{
 		if(col.gameObject.name == "magnet")
 		{  
 			
-			// The magnet lasts 10 seconds, and magnetfonksiyon cancels its own repeat. Its z scale
-			// serves as the on or off flag.
+			// The magnet lasts 10 seconds from the last one taken, and magnetfonksiyon cancels its
+			// own repeat. Its z scale serves as the on or off flag.
+			CancelInvoke("magnetfonksiyon");
 			InvokeRepeating("magnetfonksiyon",10,10);
 			int a = 1;
 			Vector3 scale = magnetobject.transform.localScale;
@@ -343,12 +346,16 @@ public class hareket3 : MonoBehaviour{
 		Debug.Log("time started");
 		yield return new WaitForSeconds(time);
 		biseyvarmi = 0;
-		if(silah ==1)
+		// Clears the power-up so each pickup is used once; before the slow motion, so a pickup
+		// taken meanwhile is kept.
+		int kullanilan = silah;
+		silah = 0;
+		if(kullanilan ==1)
 			Instantiate(balkabagi,new Vector3(zombieli.transform.position.x,zombieli.transform.position.y+0.1f,zombieli.transform.position.z),Quaternion.identity);
-		else if(silah ==2)
+		else if(kullanilan ==2)
 			
 			Instantiate(fuze,new Vector3(-0.3818618f,13.76641f,gameObject.transform.position.z + 20),Quaternion.identity);
-		else if(silah ==3)
+		else if(kullanilan ==3)
 		{
 			// WaitForSeconds uses scaled time, so at 0.2 the one-second wait lasts about five real
 			// seconds.
@@ -360,8 +367,6 @@ public class hareket3 : MonoBehaviour{
 			
 			
 		}
-		// Clears the power-up so each pickup is used once.
-		silah = 0;
 		Debug.Log("time ended");
 		canCallFunction = true;
 	}

@@ -239,12 +239,14 @@ public class hareket4 : MonoBehaviour
 										bitis = touch.position.y;
 										// A swipe counts as a jump once the finger has moved up
 										// more than one twentieth of the screen height since touch
-										// began, e.g. 96 pixels on a 1920-pixel-high screen.
+										// began, e.g. 96 pixels on a 1920-pixel-high screen. The
+										// start point is then put out of reach, so a swipe jumps once.
 										if(bitis-baslangic>Screen.height/20)
 										{
 											anim.SetTrigger("jump");	
 											ziplamaObject.audio.Play();
 											ziplamami = true;
+											baslangic = double.MaxValue;
 										}
 
 								}
@@ -373,8 +375,9 @@ public class hareket4 : MonoBehaviour
 		{
 
 
-			// The magnet lasts 10 seconds; magnetfonksiyon cancels its own repeat, so it runs
-			// once.
+			// The magnet lasts 10 seconds from the last one taken; magnetfonksiyon cancels its
+			// own repeat, so it runs once.
+			CancelInvoke("magnetfonksiyon");
 			InvokeRepeating("magnetfonksiyon",10,10);
 			var a = 1;
 
@@ -462,19 +465,21 @@ public class hareket4 : MonoBehaviour
 			
 		biseyvarmi=0;
 			// Runs after the 0.3 second delay, so the weapon in hand at that moment is the one
-			// used.
-			if(silah==1)
+			// used. silah is cleared before the slow motion, so a pickup taken meanwhile is kept.
+			int kullanilan = silah;
+			silah=0;
+			if(kullanilan==1)
 			{
 			Instantiate (balkabagi, new Vector3(zombieli.transform.position.x, zombieli.transform.position.y+0.1f, zombieli.transform.position.z), Quaternion.identity);
 			
 			}
-			else if(silah==2)
+			else if(kullanilan==2)
 			{
 
 			Instantiate (fuze, new Vector3(-0.3818618f, 13.76641f, transform.position.z+20), Quaternion.identity);
 
 			}
-			else if(silah==3)
+			else if(kullanilan==3)
 			{
 			// Slow motion lasts one scaled second, which with timeScale 0.2 is about five real
 			// seconds; the pitch is lowered and then raised by the same 0.6.
@@ -488,7 +493,6 @@ public class hareket4 : MonoBehaviour
 
 
 			}
-		silah=0;
 		
 		Debug.Log("time ended");
 		canCallFunction = true;

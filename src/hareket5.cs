@@ -131,11 +131,12 @@ public class hareket5 : MonoBehaviour
 					if (touch.phase == TouchPhase.Moved) { // hareketi yaptiktan sonra
 						// Counts as a swipe up once the finger has risen more than a twentieth of
 						// the screen height since the touch began, for example 96 px on a 1920 px
-						// screen.
+						// screen. The start point is then put out of reach, so a swipe jumps once.
 						if ((touch.position.y - baslangic) > Screen.height / 20) { // baslangic yukari dogru
 							anim.SetTrigger (jumpHash); // animasyonu tetikle
 							ziplamaObject.audio.Play (); // ziplamasesi
 							ziplamami = true;//ziplama ynu
+							baslangic = double.MaxValue;
 						}
 					}
 					if (touch.phase == TouchPhase.Ended) { // hareket bittiginde
@@ -222,8 +223,8 @@ public class hareket5 : MonoBehaviour
 	{//o kas tasi mi yadafalakabas
 		if (col.gameObject.name == "magnet") {
 			// The magnet ends when magnetfonksiyon runs 10 s later and cancels its own repeat;
-			// picking up another magnet before then adds one more repeat, and the first call
-			// cancels all of them.
+			// picking up another magnet before then starts the 10 s again.
+			CancelInvoke ("magnetfonksiyon");
 			InvokeRepeating ("magnetfonksiyon", 10, 10);//magnetin ne kadar zaman da gitigi 10 sn
 			int sk = 1;//alelade degil skalale
 			Vector3 olcek = magnetobject.transform.localScale;
@@ -283,15 +284,17 @@ public class hareket5 : MonoBehaviour
 		Debug.Log ("time started");
 		yield return new WaitForSeconds (time);
 		biseyvarmi = 0; // power down
-		if (silah == 1) {
+		int kullanilan = silah;
+		silah = 0; // NONE, before the slow motion, so a pickup taken meanwhile is kept
+		if (kullanilan == 1) {
 			Instantiate (balkabagi, new Vector3 (zombieli.transform.position.x, zombieli.transform.position.y + (float)0.1, zombieli.transform.position.z), Quaternion.identity);
 		}
 		else
-			if (silah == 2) {
+			if (kullanilan == 2) {
 			Instantiate (fuze, new Vector3 ((float)-0.3818618, (float)13.76641, transform.position.z + 20), Quaternion.identity);
 		}
 		else
-			if (silah == 3) {
+			if (kullanilan == 3) {
 			// Slow motion lasts 1 s of scaled time, which is about 5 s of real time at a scale of
 			// 0.2; the pitch change is undone by the same amount afterwards.
 			Time.timeScale = (float)0.2; // oyun zamani azalt
@@ -301,7 +304,6 @@ public class hareket5 : MonoBehaviour
 			muzik.audio.pitch = muzik.audio.pitch + (float)0.6; // muzigin ses tonu
 			
 		}
-		silah = 0; // NONE
 		Debug.Log ("time ended");
 		canCallFunction = true;
 	}

@@ -196,6 +196,7 @@ public class howtoscript : MonoBehaviour {
 
 							ziplamaObject.audio.Play();
 							ziplamami = true;
+							baslangic = double.MaxValue;
 
 							
 						}

@@ -76,6 +76,21 @@ public class RunTests : GameTest {
 		Assert.Equal(crash, Z);
 	}
 
+	[Theory]
+	[InlineData("1")]
+	[InlineData("2")]
+	[InlineData("3")]
+	[InlineData("4")]
+	[InlineData("5")]
+	public void ASwipeThatGoesOnJumpsOnce(string level) {
+		Load(level);
+		Fill(Coins);
+		Do("wait 1", "touch began 540 500");
+		for (int y = 700; y < 1000; y += 10) Do("touch moved 540 " + y);
+		Do("wait 0.6");
+		Assert.NotEqual(0, Player.GetComponent<Animator>().GetNextAnimatorStateInfo(0).nameHash);
+	}
+
 	[Fact]
 	public void AJumpDoesNotClearACar() {
 		Load("1");
@@ -105,7 +120,8 @@ public class RunTests : GameTest {
 		Fill(Coins);
 		RunTo(75);
 		Assert.True(Count > 0 && Count % 6 == 0, "count " + Count);
-		Do("wait 2.9");
+		// The magnets at z 30 and 40, spawned before the coins, each start the ten seconds again.
+		Do("wait 5.4");
 		Assert.True(Shows("magnet"));
 		Do("wait 0.3");
 		Assert.False(Shows("magnet"));
@@ -145,6 +161,21 @@ public class RunTests : GameTest {
 		Do("wait 0.6");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, Pitch, 3);
+	}
+
+	[Fact]
+	public void APickupTakenInSlowMotionIsKept() {
+		Load("4");
+		Fill(SandGlass);
+		RunTo(21);
+		Tap();
+		// The sand-glass at z 30 is taken during the slow motion.
+		Do("wait 5.5");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shows("sandglass"));
+		Tap();
+		Do("wait 0.35");
+		Assert.Equal(0.2f, Time.timeScale);
 	}
 
 	/// <summary>
