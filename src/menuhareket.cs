@@ -158,8 +158,9 @@ public class menuhareket : MonoBehaviour {
 		
 		if(Input.touchCount>0)
 		{
-			// deger makes a held touch act once; it clears only when every finger is lifted.
-			if(deger==0)
+			// deger makes a held touch act once; it clears only when every finger is lifted. While a
+			// level loads, the camera is bound for spot 6 and touches do nothing.
+			if(deger==0 && kamerayeri!=6)
 			{
 				
 				RaycastHit hit = new RaycastHit();
@@ -311,11 +312,10 @@ public class menuhareket : MonoBehaviour {
 
 					}
 					
-					else if(hit.collider.gameObject.name=="runclick" && kamerayeri!=6)
+					else if(hit.collider.gameObject.name=="runclick")
 					{
 						// The current camera spot is also the scene name to load, so spot 3 loads
-						// scene "3". Once a load is under way the camera is bound for spot 6 and
-						// the run button does nothing more.
+						// scene "3".
 						hangibolum=kamerayeri;
 						kamerayeri=6;
 						

@@ -64,8 +64,9 @@ public class MenuTests : GameTest {
 	public void TheRunButtonShowsABannerAndLoadsTheSpotsLevelSixSecondsLater() {
 		Stored("ilkgiris", 1);
 		Program.Open();
-		// A second tap lower on the run button, before the camera has left it, changes nothing.
-		Do(Play, "wait 3", RunButton, "wait 0.02", "touch began 540 330");
+		// While the level loads, a second tap lower on the run button, before the camera has left
+		// it, and a tap on an arrow change nothing.
+		Do(Play, "wait 3", RunButton, "wait 0.02", "touch began 540 330", "wait 0.02", Right);
 		Assert.Contains("ad: banner", Printed);
 		Do("wait 5.9");
 		Assert.Equal("Menu", Application.loadedLevelName);
