@@ -21,14 +21,7 @@ public class balkabagiscript : MonoBehaviour {
             // The blast deactivates every object tagged Respawn in the scene, not only the ones
             // near it.
             patlayacaklar = GameObject.FindGameObjectsWithTag("Respawn");
-            {
-                int i = 0;
-                GameObject[] liste = patlayacaklar;
-                for (int adet = liste.Length; i < adet; ++i) {
-                    GameObject patlayacak = liste[i];
-                    patlayacak.active = false;
-                }
-            }
+            foreach (GameObject patlayacak in patlayacaklar) patlayacak.active = false;
             Destroy(gameObject);
             // bikere keeps the blast to a single run while the object is still being destroyed.
             bikere = 1;

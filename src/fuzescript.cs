@@ -20,14 +20,7 @@ public class fuzescript : MonoBehaviour {
         if (!(transform.position.y >= 1) && bikere == 0) {
             Instantiate(patlama, new Vector3(-0.3376292f, 0, transform.position.z), Quaternion.identity);
             patlayacaklar = GameObject.FindGameObjectsWithTag("Respawn");
-            {
-                int i = 0;
-                GameObject[] liste = patlayacaklar;
-                for (int adet = liste.Length; i < adet; ++i) {
-                    GameObject patlayacak = liste[i];
-                    patlayacak.active = false;
-                }
-            }
+            foreach (GameObject patlayacak in patlayacaklar) patlayacak.active = false;
             Destroy(gameObject);
             bikere = 1;
         }

@@ -64,7 +64,7 @@ public class hareket : MonoBehaviour {
         // timeScale is global and survives LoadLevel. This undoes a slow-motion pickup still
         // active when the scene was reloaded.
         Time.timeScale = 1;
-        anim = zombi.GetComponent("Animator") as Animator;
+        anim = zombi.GetComponent<Animator>();
         // Uses a full path hash because it is compared with nameHash in ziplamafonksiyon.
         runHash = Animator.StringToHash("Base Layer.sprint");
         jumpHash = Animator.StringToHash("jump");
@@ -263,10 +263,10 @@ public class hareket : MonoBehaviour {
                     bikere = 1;
                 }
             }
-            if (GUI.Button(new Rect((float)(Screen.width / 4 * 3), (float)(Screen.height - width / 4), (float)(width / 4), (float)(width / 4)), playbutton)) Application.LoadLevel(Application.loadedLevelName.ToString());
+            if (GUI.Button(new Rect(Screen.width / 4 * 3, Screen.height - width / 4, width / 4, width / 4), playbutton)) Application.LoadLevel(Application.loadedLevelName);
             if (GUI.Button(new Rect(0, Screen.height / 3, width, Screen.height / 3), string.Empty)) Application.OpenURL("market://details?id=YOUR_APP_ID");
-            if (GUI.Button(new Rect((float)(width / 8 * 3), (float)(Screen.height - width / 4), (float)(width / 4), (float)(width / 4)), scoretexture)) {
-                GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", long.Parse((kacaltin + sonz - ilkz).ToString()));
+            if (GUI.Button(new Rect(width / 8 * 3, Screen.height - width / 4, width / 4, width / 4), scoretexture)) {
+                GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", kacaltin + sonz - ilkz);
                 GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID");
             }
             if (GUI.Button(new Rect(0, Screen.height - width / 4, width / 4, width / 4), menubutton)) Application.LoadLevel("Menu");

@@ -394,7 +394,7 @@ public class hareket2 : MonoBehaviour {
                 Application.OpenURL("market://details?id=com.run.run");
             if (GUI.Button(new Rect((screen_width / 8) * 3, (screen_height - screen_width / 4), screen_width / 4, screen_width / 4), scoretexture))
             {
-                GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", long.Parse((kacaltin + sonz - ilkz).ToString()));
+                GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", kacaltin + sonz - ilkz);
                 GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID");
             }
             if (GUI.Button(new Rect(0, screen_height - screen_width / 4, screen_width / 4, screen_width / 4), menubutton))

@@ -281,9 +281,8 @@ public class hareket3 : MonoBehaviour{
 			// own repeat. Its z scale serves as the on or off flag.
 			CancelInvoke("magnetfonksiyon");
 			InvokeRepeating("magnetfonksiyon",10,10);
-			int a = 1;
 			Vector3 scale = magnetobject.transform.localScale;
-			scale.z = a;
+			scale.z = 1;
 			magnetobject.transform.localScale = scale;
 			
 			
@@ -373,9 +372,8 @@ public class hareket3 : MonoBehaviour{
 	
 	public void magnetfonksiyon()
 	{
-		int a = 0;
 		Vector3 scale = magnetobject.transform.localScale;
-		scale.z = a;
+		scale.z = 0;
 		magnetobject.transform.localScale = scale;
 		magnetvarmi = 0; 
 		
@@ -456,7 +454,7 @@ public class hareket3 : MonoBehaviour{
 			}
 			
 			if(GUI.Button(new Rect((buyukluk/4)*3,yukseklik-(buyukluk/4), (buyukluk/4), buyukluk/4),playbutton)) //baslat
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			
 			
 			
@@ -468,7 +466,7 @@ public class hareket3 : MonoBehaviour{
 			
 			if(GUI.Button(new Rect((buyukluk/8)*3,yukseklik-(buyukluk/4),(buyukluk/4),buyukluk/4),scoretexture))
 			{
-				GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", long.Parse((kacaltin + (sonz - ilkz)).ToString()));
+				GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", kacaltin + (sonz - ilkz));
 				GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID");
 			}
 			

@@ -379,10 +379,9 @@ public class hareket4 : MonoBehaviour
 			// own repeat, so it runs once.
 			CancelInvoke("magnetfonksiyon");
 			InvokeRepeating("magnetfonksiyon",10,10);
-			var a = 1;
 
 			Vector3 rscale = magnetobject.transform.localScale;
-			rscale.z=a;
+			rscale.z=1;
 			magnetobject.transform.localScale = rscale;
 			magnetvarmi=1;
 		}
@@ -501,10 +500,9 @@ public class hareket4 : MonoBehaviour
 
 	public void magnetfonksiyon()
 	{
-		var a = 0;
 		
 		Vector3 rscale = magnetobject.transform.localScale;
-		rscale.z=a;
+		rscale.z=0;
 		magnetobject.transform.localScale = rscale;
 		magnetvarmi=0;
 		CancelInvoke("magnetfonksiyon");
@@ -573,7 +571,7 @@ public class hareket4 : MonoBehaviour
 
 			if (GUI.Button (new Rect (width/4*3,height-width/4,width/4,width/4), playbutton)) {
 
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 				
 			}
 			if (GUI.Button (new Rect (0,height/3,width,height/3), "")) {
@@ -584,7 +582,7 @@ public class hareket4 : MonoBehaviour
 
 			if (GUI.Button (new Rect (width/8*3,height-width/4,width/4,width/4), scoretexture)) {
 
-				GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", long.Parse((kacaltin+(sonz-ilkz)).ToString())); 
+				GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", kacaltin+(sonz-ilkz)); 
 				GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID"); 
 			}
 

@@ -70,7 +70,7 @@ public class hareket5 : MonoBehaviour
 	public virtual void Start ()
 	{
 		Time.timeScale = 1; // zamani eski haline getir
-		anim = (Animator)zombi.GetComponent ("Animator"); // animator set et
+		anim = zombi.GetComponent<Animator> (); // animator set et
 		runHash = Animator.StringToHash ("Base Layer.sprint"); // kosma anim
 		jumpHash = Animator.StringToHash ("jump"); // ziplama anim
 		sprintHash = Animator.StringToHash ("sprint"); // sprint anim
@@ -99,9 +99,9 @@ public class hareket5 : MonoBehaviour
 			// Each time the character passes ilknokta, a road piece spawns at ikincinokta and both
 			// marks move 40.5 ahead, so the road stays one piece ahead of the runner.
 			if (transform.position.z > ilknokta) {// z si belirli bir noktada gecerse
-				Instantiate (duzyol, new Vector3 (0, (float)0, (float)ikincinokta), Quaternion.identity); // yol yarat
-				ilknokta += (float)40.5;//sonrakine hazirla
-				ikincinokta += (float)40.5;//sonrkaine hazirla
+				Instantiate (duzyol, new Vector3 (0, 0, (float)ikincinokta), Quaternion.identity); // yol yarat
+				ilknokta += 40.5f;//sonrakine hazirla
+				ikincinokta += 40.5f;//sonrkaine hazirla
 			}
 			// ucuncunokta begins at 0, so the first obstacle spawns 20 ahead of the origin, and
 			// after that one spawns every 10 units of travel.
@@ -116,7 +116,7 @@ public class hareket5 : MonoBehaviour
 				ziplamaObject.audio.Play (); // ziplama sesi
 				ziplamami = true;
 				if (canCallFunction) {
-					StartCoroutine (Wait ((float)0.3)); // ziplama fonksiyonu
+					StartCoroutine (Wait (0.3f)); // ziplama fonksiyonu
 				}
 				
 			}
@@ -153,7 +153,7 @@ public class hareket5 : MonoBehaviour
 									// canCallFunction is false while Wait runs, so taps or jumps
 									// during that time do not start a second use.
 									if (canCallFunction) { // wait fonksiyonu ile ates etmek
-										StartCoroutine (Wait ((float)0.3)); // sonra atesi bırakıyor
+										StartCoroutine (Wait (0.3f)); // sonra atesi bırakıyor
 									}
 								}
 					}
@@ -170,45 +170,45 @@ public class hareket5 : MonoBehaviour
 				// toward the road is applied.
 				if (transform.position.x < -1.45f) { // hareketi kontrol etmek icin
 					if (sayit.z < 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, ziplamasayi * Time.deltaTime, Space.World);
+						transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
 					}
 				}
 				else if (transform.position.x > 0.68f) {
 					if (sayit.z > 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, ziplamasayi * Time.deltaTime, Space.World);
+						transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
 					}
 				}
 
 				else
-					transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, ziplamasayi * Time.deltaTime, Space.World);        
+					transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);        
 			}
 			else {
 				// While in the air at an edge, forward drift from ziplamasayi is left out.
 				if (transform.position.x < -1.45f) {
 					if (sayit.z < 0) {//ziplarken
-						transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, 0 * Time.deltaTime, Space.World);
+						transform.Translate (sayit.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
 					}
 				}
 				else if (transform.position.x > 0.68f) {
 					if (sayit.z > 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, 0 * Time.deltaTime, Space.World);
+						transform.Translate (sayit.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
 					}
 				}
 				else
-					transform.Translate (sayit.z * Time.deltaTime * -9, (float)0, ziplamasayi * Time.deltaTime, Space.World);       
+					transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);       
 			}
 			 
 			// Forward speed is set by oyunhizi in units per second, and the speed timer raises it
 			// from 8.
-			transform.Translate (0, (float)0, (float)(oyunhizi * Time.deltaTime), Space.World);//zombi hereketi
+			transform.Translate (0, 0, (float)(oyunhizi * Time.deltaTime), Space.World);//zombi hereketi
 			
 		}
 		else {
 			// After death the camera coasts while oyunhizi drops by 0.1 each frame, so how long it
 			// takes to stop depends on the frame rate.
 			if (oyunhizi > 0) {//oyun bitince
-				oyunhizi -= (float)0.1;//oyun hizi 0 a gitsin diye
-				kamera.transform.Translate (0, (float)0, (float)(oyunhizi * Time.deltaTime), Space.World);//kamera hizi
+				oyunhizi -= 0.1f;//oyun hizi 0 a gitsin diye
+				kamera.transform.Translate (0, 0, (float)(oyunhizi * Time.deltaTime), Space.World);//kamera hizi
 			}
 			else
 				oyunhizi = 0;
@@ -226,9 +226,8 @@ public class hareket5 : MonoBehaviour
 			// picking up another magnet before then starts the 10 s again.
 			CancelInvoke ("magnetfonksiyon");
 			InvokeRepeating ("magnetfonksiyon", 10, 10);//magnetin ne kadar zaman da gitigi 10 sn
-			int sk = 1;//alelade degil skalale
 			Vector3 olcek = magnetobject.transform.localScale;
-			olcek.z = sk;
+			olcek.z = 1;
 			magnetobject.transform.localScale = olcek;
 			magnetvarmi = 1;
 		}
@@ -287,21 +286,21 @@ public class hareket5 : MonoBehaviour
 		int kullanilan = silah;
 		silah = 0; // NONE, before the slow motion, so a pickup taken meanwhile is kept
 		if (kullanilan == 1) {
-			Instantiate (balkabagi, new Vector3 (zombieli.transform.position.x, zombieli.transform.position.y + (float)0.1, zombieli.transform.position.z), Quaternion.identity);
+			Instantiate (balkabagi, new Vector3 (zombieli.transform.position.x, zombieli.transform.position.y + 0.1f, zombieli.transform.position.z), Quaternion.identity);
 		}
 		else
 			if (kullanilan == 2) {
-			Instantiate (fuze, new Vector3 ((float)-0.3818618, (float)13.76641, transform.position.z + 20), Quaternion.identity);
+			Instantiate (fuze, new Vector3 (-0.3818618f, 13.76641f, transform.position.z + 20), Quaternion.identity);
 		}
 		else
 			if (kullanilan == 3) {
 			// Slow motion lasts 1 s of scaled time, which is about 5 s of real time at a scale of
 			// 0.2; the pitch change is undone by the same amount afterwards.
-			Time.timeScale = (float)0.2; // oyun zamani azalt
-			muzik.audio.pitch = muzik.audio.pitch - (float)0.6; // muzigin ses tonu
+			Time.timeScale = 0.2f; // oyun zamani azalt
+			muzik.audio.pitch = muzik.audio.pitch - 0.6f; // muzigin ses tonu
 			yield return new WaitForSeconds (1); // 1 sn sonra normale dondur
 			Time.timeScale = 1; // oyun zamani normale gider
-			muzik.audio.pitch = muzik.audio.pitch + (float)0.6; // muzigin ses tonu
+			muzik.audio.pitch = muzik.audio.pitch + 0.6f; // muzigin ses tonu
 			
 		}
 		Debug.Log ("time ended");
@@ -309,9 +308,8 @@ public class hareket5 : MonoBehaviour
 	}
 	public virtual void magnetfonksiyon ()
 	{
-		int sk = 0;
 		Vector3 olcek = magnetobject.transform.localScale;
-		olcek.z = sk;
+		olcek.z = 0;
 		magnetobject.transform.localScale = olcek;
 		magnetvarmi = 0;
 		CancelInvoke ("magnetfonksiyon");
@@ -320,8 +318,8 @@ public class hareket5 : MonoBehaviour
 	{//oyun hiz artisi bir defada 5 arttirilir
 		// Caps the speed-up at five steps, so the speed goes no higher than 8 + 5 × 0.5 = 10.
 		if (oyunhiziartisi < 5) {
-			oyunhizi += (float)0.5;
-			muzik.audio.pitch = muzik.audio.pitch + (float)0.01;
+			oyunhizi += 0.5f;
+			muzik.audio.pitch = muzik.audio.pitch + 0.01f;
 			oyunhiziartisi++;
 		}
 		
@@ -356,9 +354,9 @@ public class hareket5 : MonoBehaviour
 			GUI.Label (new Rect (10, 10, width / 8, width / 8), altintexture);
 			// Score is coins plus whole metres run: sonz and ilkz are the z positions truncated to
 			// int at death and at Start, so 12 coins over 340 m shows "12 + 340m = 352".
-			GUI.Label (new Rect ((float)(15 + width / 8), (float)10, (float)(width / 8 * 7), (float)(width / 8)), kacaltin.ToString () + " + " + (sonz - ilkz).ToString () + "m = " + (kacaltin + sonz - ilkz).ToString ());
+			GUI.Label (new Rect (15 + width / 8, 10, width / 8 * 7, width / 8), kacaltin.ToString () + " + " + (sonz - ilkz).ToString () + "m = " + (kacaltin + sonz - ilkz).ToString ());
 			if ((kacaltin + sonz - ilkz) > highscore) {
-				GUI.Label (new Rect ((float)(width / 3 * 2), (float)(width / 8 + 20), (float)(width / 3), (float)(width / 3)), highscoretexture);
+				GUI.Label (new Rect (width / 3 * 2, width / 8 + 20, width / 3, width / 3), highscoretexture);
 				// bikere makes the new best score get written once per run; the badge is still
 				// drawn on every frame while the score beats the stored best.
 				if (bikere == 0) {//highscore
@@ -368,31 +366,29 @@ public class hareket5 : MonoBehaviour
 				}
 			}
 			
-			if (GUI.Button (new Rect ((float)(width / 4 * 3), (float)(height - width / 4), (float)(width / 4), (float)(width / 4)), playbutton)) {//yeniden oyuna basladigimizda oyun sahnesine geri growing
-				Application.LoadLevel (Application.loadedLevelName.ToString ());
+			if (GUI.Button (new Rect (width / 4 * 3, height - width / 4, width / 4, width / 4), playbutton)) {//yeniden oyuna basladigimizda oyun sahnesine geri growing
+				Application.LoadLevel (Application.loadedLevelName);
 			}
-			if (GUI.Button (new Rect ((float)0, (float)(height / 3), (float)width, (float)(height / 3)), string.Empty)) {//reklam icin
+			if (GUI.Button (new Rect (0, height / 3, width, height / 3), string.Empty)) {//reklam icin
 				Application.OpenURL ("market://details?id=com.run.run");
 			}
 			
-			if (GUI.Button (new Rect ((float)(width / 8 * 3), (float)(height - width / 4), (float)(width / 4), (float)(width / 4)), scoretexture)) {
-				// The score is never negative or bigger than long here, so this parse does not
-				// fail.
-				GoogleGPGS.Instance ().SubmitScore ("YOUR_LEADERBOARD_ID", long.Parse ((kacaltin + sonz - ilkz).ToString ()));
+			if (GUI.Button (new Rect (width / 8 * 3, height - width / 4, width / 4, width / 4), scoretexture)) {
+				GoogleGPGS.Instance ().SubmitScore ("YOUR_LEADERBOARD_ID", kacaltin + sonz - ilkz);
 				GoogleGPGS.Instance ().ShowLeaderboard ("YOUR_LEADERBOARD_ID");
 			}
-			if (GUI.Button (new Rect ((float)0, (float)(height - width / 4), (float)(width / 4), (float)(width / 4)), menubutton)) {//menuye don
+			if (GUI.Button (new Rect (0, height - width / 4, width / 4, width / 4), menubutton)) {//menuye don
 				Application.LoadLevel ("Menu");
 			}
 		}
 		else {
 			GUI.Label (new Rect (10, 10, Screen.width / 8, Screen.width / 8), altintexture);
-			GUI.Label (new Rect ((float)(15 + Screen.width / 8), (float)10, (float)(Screen.width / 3), (float)(Screen.width / 8)), kacaltin.ToString ());
+			GUI.Label (new Rect (15 + Screen.width / 8, 10, Screen.width / 3, Screen.width / 8), kacaltin.ToString ());
 
 			if (magnetvarmi == 1)
-				GUI.Label (new Rect ((float)(Screen.width / 4 * 2), (float)0, (float)(Screen.width / 4), (float)(Screen.width / 4)), magnetTexture);
+				GUI.Label (new Rect (Screen.width / 4 * 2, 0, Screen.width / 4, Screen.width / 4), magnetTexture);
 			if (biseyvarmi == 1)
-				GUI.Label (new Rect ((float)(Screen.width / 4 * 3), (float)0, (float)(Screen.width / 4), (float)(Screen.width / 4)), hangiTexture);
+				GUI.Label (new Rect (Screen.width / 4 * 3, 0, Screen.width / 4, Screen.width / 4), hangiTexture);
 		}
 			
 		

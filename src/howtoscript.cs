@@ -355,10 +355,9 @@ public class howtoscript : MonoBehaviour {
 		{
 			InvokeRepeating("magnetfonksiyon",10,10);
 			
-			int z =1;
 			
 			Vector3 temp = magnetobject.transform.localScale;
-			temp.z = z;
+			temp.z = 1;
 			magnetobject.transform.localScale = temp;
 			
 			magnetvarmi=1;
@@ -438,9 +437,8 @@ public class howtoscript : MonoBehaviour {
 
 	public void magnetfonksiyon()
 	{
-		int a =0;
 		Vector3 temp = magnetobject.transform.localScale;
-		temp.z = a;
+		temp.z = 0;
 		magnetobject.transform.localScale = temp;
 		magnetvarmi=0;
 		CancelInvoke("magnetfonksiyon");
@@ -511,7 +509,7 @@ public class howtoscript : MonoBehaviour {
 
 			if(GUI.Button (new Rect(w/4*3,h-w/4,w/4,w/4),playbutton))
 			{		
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if(GUI.Button (new Rect(0,h/3,w,h/3),string.Empty))
 			{
@@ -523,7 +521,7 @@ public class howtoscript : MonoBehaviour {
 			
 			if(GUI.Button(new Rect(w/8*3,h-w/4,w/4,w/4),scoretexture))
 			{
-				GoogleGPGS.Instance().SubmitScore( "YOUR_LEADERBOARD_ID", long.Parse((kacaltin+sonz-ilkz).ToString()));  
+				GoogleGPGS.Instance().SubmitScore( "YOUR_LEADERBOARD_ID", kacaltin+sonz-ilkz);  
 				GoogleGPGS.Instance().ShowLeaderboard ("YOUR_LEADERBOARD_ID");
 				
 			}

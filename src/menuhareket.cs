@@ -390,7 +390,7 @@ public class menuhareket : MonoBehaviour {
 		{
 			
 			// Sends the stored best score; a missing key reads as 0 here.
-			GoogleGPGS.Instance().SubmitScore( "YOUR_LEADERBOARD_ID", long.Parse(PreviewLabs.PlayerPrefs.GetInt("highscore").ToString()));  
+			GoogleGPGS.Instance().SubmitScore( "YOUR_LEADERBOARD_ID", PreviewLabs.PlayerPrefs.GetInt("highscore"));  
 			GoogleGPGS.Instance().ShowLeaderboard ("YOUR_LEADERBOARD_ID");
 			
 		}

@@ -29,10 +29,8 @@ public class yesiltasscript : MonoBehaviour {
 		yesiltassesi.audio.Play();
 		
 		// The run scene reads this scale as its coin count, so 3 pickups from 0 show 150.
-		float a = magnetobject.transform.localScale.x+50;
-		
 		Vector3 temp = magnetobject.transform.localScale;
-		temp.x = a;
+		temp.x = temp.x+50;
 		magnetobject.transform.localScale = temp;
 		
 		Destroy(gameObject);

@@ -52,10 +52,6 @@ namespace UnityEngine {
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent(string type) {
-			return components.Find(c => c.GetType().Name == type);
-		}
-
 		public static GameObject Find(string name) {
 			return Engine.Live().FirstOrDefault(o => o.name == name);
 		}
