@@ -203,7 +203,7 @@ public class hareket4 : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Space))
 
 		{
-			anim.SetTrigger("jump");	
+			anim.SetTrigger(jumpHash);	
 			ziplamaObject.audio.Play();
 			ziplamami = true;
 			if(canCallFunction==true)
@@ -243,7 +243,7 @@ public class hareket4 : MonoBehaviour
 										// start point is then put out of reach, so a swipe jumps once.
 										if(bitis-baslangic>Screen.height/20)
 										{
-											anim.SetTrigger("jump");	
+											anim.SetTrigger(jumpHash);	
 											ziplamaObject.audio.Play();
 											ziplamami = true;
 											baslangic = double.MaxValue;
@@ -266,7 +266,7 @@ public class hareket4 : MonoBehaviour
 
 										if(silah==1)
 										{
-											anim.SetTrigger("R2L_swipe");
+											anim.SetTrigger(fireHash);
 											atessesi.audio.Play();
 
 										}
@@ -431,7 +431,7 @@ public class hareket4 : MonoBehaviour
 				sonz = (int)transform.position.z;
 				kazami = true;
 
-				anim.SetTrigger("die");	
+				anim.SetTrigger(dieHash);	
 				carpismaObject.audio.Play();
 				
 				CancelInvoke("oyunhizifonksiyon");
@@ -445,7 +445,7 @@ public class hareket4 : MonoBehaviour
 				sonz = (int)transform.position.z;
 				kazami = true;
 
-				anim.SetTrigger("die");	
+				anim.SetTrigger(dieHash);	
 				carpismaObject.audio.Play();
 				
 				CancelInvoke("oyunhizifonksiyon");

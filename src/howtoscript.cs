@@ -257,7 +257,7 @@ public class howtoscript : MonoBehaviour {
 			
 			if(ziplamami)
 			{
-				transform.Translate(0f, Mathf.Cos(0.0174532924f*ziplamasayi)*1*Time.deltaTime, 0,Space.World);
+				transform.Translate(0f, Mathf.Cos(Mathf.Deg2Rad*ziplamasayi)*1*Time.deltaTime, 0,Space.World);
 				
 				
 				

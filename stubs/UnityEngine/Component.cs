@@ -138,10 +138,6 @@ namespace UnityEngine {
 			triggered = Time.now;
 		}
 
-		public void SetTrigger(string name) {
-			SetTrigger(StringToHash(name));
-		}
-
 		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) {
 			AnimatorStateInfo info = new AnimatorStateInfo();
 			if (Time.now - triggered >= length) info.nameHash = StringToHash(defaultState);

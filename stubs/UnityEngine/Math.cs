@@ -174,6 +174,8 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = (float)(Math.PI / 180);
+
 		public static float Cos(float f) {
 			return (float)Math.Cos(f);
 		}
