@@ -30,7 +30,7 @@ public class hareket : MonoBehaviour {
     public Texture highscoretexture;
     public Texture sandglasstexture;
     int bikere;
-    int bikerea;
+    int altinkaydedildimi;
     int oyunhiziartisi;
     int magnetvarmi;
     int biseyvarmi;
@@ -40,9 +40,9 @@ public class hareket : MonoBehaviour {
     double bitis;
 
     bool canCallFunction = true;
-    double ilknokta;
-    double ikincinokta = 81;
-    double ucuncunokta;
+    double yolnoktasi;
+    double sonrakiyol = 81;
+    double engelnoktasi;
     double oyunhizi = 8;
     public GameObject[] engeller = new GameObject[66];
     public GameObject duzyol;
@@ -71,7 +71,7 @@ public class hareket : MonoBehaviour {
         sprintHash = Animator.StringToHash("sprint");
         fireHash = Animator.StringToHash("R2L_swipe");
         dieHash = Animator.StringToHash("die");
-        ilknokta = transform.position.z;
+        yolnoktasi = transform.position.z;
         zombiyposition = transform.position.y;
         // Speeds the game up every 30 seconds, starting 30 seconds in.
         InvokeRepeating("oyunhizifonksiyon", 30, 30);
@@ -87,19 +87,19 @@ public class hareket : MonoBehaviour {
         if (!kazami) {
             ziplamafonksiyon();
             altinfonksiyon();
-            if (!(transform.position.z <= ilknokta)) {
+            if (!(transform.position.z <= yolnoktasi)) {
                 // Spawns a road segment ahead each time the player passes the trigger point. Both
                 // points step by 40.5, so from z 0 the first segment lands at 81 and the next at
                 // 121.5.
-                Instantiate(duzyol, new Vector3(0, 0, (float)ikincinokta), Quaternion.identity);
-                ilknokta = ilknokta + 40.5f;
-                ikincinokta = ikincinokta + 40.5f;
+                Instantiate(duzyol, new Vector3(0, 0, (float)sonrakiyol), Quaternion.identity);
+                yolnoktasi = yolnoktasi + 40.5f;
+                sonrakiyol = sonrakiyol + 40.5f;
             }
-            if (!(transform.position.z <= ucuncunokta)) {
+            if (!(transform.position.z <= engelnoktasi)) {
                 // Every 10 units, an obstacle 20 units ahead. Range excludes 66, so all 66 entries
                 // of engeller must be filled.
-                Instantiate(engeller[UnityEngine.Random.Range(0, 66)], new Vector3(0, 0, (float)(ucuncunokta + 20)), Quaternion.identity);
-                ucuncunokta = ucuncunokta + 10;
+                Instantiate(engeller[UnityEngine.Random.Range(0, 66)], new Vector3(0, 0, (float)(engelnoktasi + 20)), Quaternion.identity);
+                engelnoktasi = engelnoktasi + 10;
             }
             if (Input.GetKeyDown(KeyCode.Space)) {
                 anim.SetTrigger(jumpHash);
@@ -108,15 +108,15 @@ public class hareket : MonoBehaviour {
             }
             if (Input.touchCount != 0) {
                 for (int i = 0; i < Input.touchCount; ++i) {
-                    Touch sarsinti = Input.touches[i];
-                    if (sarsinti.phase == TouchPhase.Began) {
-                        baslangicates = sarsinti.position.y;
-                        baslangic = sarsinti.position.y;
+                    Touch touch = Input.touches[i];
+                    if (touch.phase == TouchPhase.Began) {
+                        baslangicates = touch.position.y;
+                        baslangic = touch.position.y;
                     }
                     // An upward drag longer than a twentieth of the screen height jumps. On a 1920
                     // pixel screen that is 96 pixels. The start point is then put out of reach, so
                     // a swipe jumps once.
-                    if (sarsinti.phase == TouchPhase.Moved) if (!(sarsinti.position.y - baslangic <= Screen.height / 20)) {
+                    if (touch.phase == TouchPhase.Moved) if (!(touch.position.y - baslangic <= Screen.height / 20)) {
                         anim.SetTrigger(jumpHash);
                         ziplamaObject.audio.Play();
                         ziplamami = true;
@@ -124,7 +124,7 @@ public class hareket : MonoBehaviour {
                     }
                     // A release within 10 pixels vertically of the touch start fires the held
                     // weapon. Only the dynamite plays the throw animation.
-                    if (sarsinti.phase == TouchPhase.Ended) if (!(sarsinti.position.y - baslangicates >= 10)) if (!(sarsinti.position.y - baslangicates <= -10) && silah != 0) {
+                    if (touch.phase == TouchPhase.Ended) if (!(touch.position.y - baslangicates >= 10)) if (!(touch.position.y - baslangicates <= -10) && silah != 0) {
                         if (silah == 1) {
                             anim.SetTrigger(fireHash);
                             atessesi.audio.Play();
@@ -134,21 +134,21 @@ public class hareket : MonoBehaviour {
                     }
                 }
             }
-            Vector3 heading = Vector3.zero;
-            heading.x = -Input.acceleration.y;
-            heading.z = -Input.acceleration.x;
-            heading.y = -Input.acceleration.z;
+            Vector3 acceleration = Vector3.zero;
+            acceleration.x = -Input.acceleration.y;
+            acceleration.z = -Input.acceleration.x;
+            acceleration.y = -Input.acceleration.z;
             // Tilt steers at 5 times the x acceleration. Past -1.45 or 0.68 on x, only tilt back
             // toward the middle moves the player.
             if (ziplamami) if (!(transform.position.x >= -1.45f)) {
-                if (!(heading.z >= 0)) transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
+                if (!(acceleration.z >= 0)) transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
             } else if (!(transform.position.x <= 0.68f)) {
-                if (!(heading.z <= 0)) transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
-            } else transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World); else if (!(transform.position.x >= -1.45f)) {
-                if (!(heading.z >= 0)) transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
+                if (!(acceleration.z <= 0)) transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
+            } else transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World); else if (!(transform.position.x >= -1.45f)) {
+                if (!(acceleration.z >= 0)) transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
             } else if (!(transform.position.x <= 0.68f)) {
-                if (!(heading.z <= 0)) transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
-            } else transform.Translate(heading.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
+                if (!(acceleration.z <= 0)) transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
+            } else transform.Translate(acceleration.z * Time.deltaTime * -5, 0, 0 * Time.deltaTime, Space.World);
             transform.Translate(0, 0, (float)(oyunhizi * Time.deltaTime), Space.World);
         } else if (!(oyunhizi <= 0)) {
             oyunhizi -= 0.1f;
@@ -239,8 +239,8 @@ public class hareket : MonoBehaviour {
         // Speed reaching 0 after a crash is what marks game over.
         if (!(oyunhizi > 0)) {
             GUI.Box(new Rect(0, 0, width, height), string.Empty);
-            // bikerea makes the coin total save and the ad run once, not every GUI call.
-            if (bikerea == 0) {
+            // altinkaydedildimi makes the coin total save and the ad run once, not every GUI call.
+            if (altinkaydedildimi == 0) {
                 if (PlayerPrefs.HasKey("kacaltin")) {
                     PlayerPrefs.SetInt("kacaltin", PlayerPrefs.GetInt("kacaltin") + kacaltin);
                     PlayerPrefs.Flush();
@@ -249,7 +249,7 @@ public class hareket : MonoBehaviour {
                     PlayerPrefs.Flush();
                 }
                 reklamgoster();
-                bikerea = 1;
+                altinkaydedildimi = 1;
             }
             GUI.Label(new Rect(10, 10, width / 8, width / 8), altintexture);
             // Score is coins plus metres run: 30 coins and 250 m gives 280.

@@ -37,7 +37,7 @@ public class hareket2 : MonoBehaviour {
     public Texture sandglasstexture;
 
     int bikere = 0;
-    int bikerea = 0;
+    int altinkaydedildimi = 0;
     int oyunhiziartisi = 0;
     int magnetvarmi = 0;
     int biseyvarmi = 0;
@@ -49,9 +49,9 @@ public class hareket2 : MonoBehaviour {
     bool canCallFunction=true;
 
 
-    double ilknokta;
-    double ikincinokta=81;
-    double ucuncunokta;
+    double yolnoktasi;
+    double sonrakiyol=81;
+    double engelnoktasi;
     double oyunhizi = 8;
   
     
@@ -84,9 +84,9 @@ public class hareket2 : MonoBehaviour {
         sprintHash = Animator.StringToHash("sprint");
         fireHash = Animator.StringToHash("R2L_swipe");
         dieHash = Animator.StringToHash("die");
-        // ilknokta and ilkz both store the start z. ilknokta drives road spawning, and ilkz is the
-        // zero point for the metres in the score.
-        ilknokta = this.transform.position.z;//ilk z ekseni
+        // yolnoktasi and ilkz both store the start z. yolnoktasi drives road spawning, and ilkz is
+        // the zero point for the metres in the score.
+        yolnoktasi = this.transform.position.z;//ilk z ekseni
         zombiyposition = this.transform.position.y;//zombinin oyun baÅŸladÄ±ÄŸÄ±ndaki y eksenindeki pozisyonu
         InvokeRepeating("oyunhizifonksiyon", 30, 30);//30 sn de bir oyunu 0.5 saniye artÄ±r
         ilkz =(int) this.transform.position.z;
@@ -107,19 +107,19 @@ public class hareket2 : MonoBehaviour {
             ziplamafonksiyon();
             altinfonksiyon();
            //engeller ve yollar buradan Ã§aÄŸÄ±rÄ±lÄ±yor
-            if (this.transform.position.z > ilknokta)
+            if (this.transform.position.z > yolnoktasi)
             {
-                Instantiate(duzyol, new Vector3(0, 0, (float)ikincinokta), Quaternion.identity);
-                ilknokta = ilknokta + 40.5f;
-                ikincinokta = ikincinokta + 40.5f;
+                Instantiate(duzyol, new Vector3(0, 0, (float)sonrakiyol), Quaternion.identity);
+                yolnoktasi = yolnoktasi + 40.5f;
+                sonrakiyol = sonrakiyol + 40.5f;
             }
-            // ucuncunokta starts at 0, so obstacles spawn 20 units ahead, one every 10 units of
+            // engelnoktasi starts at 0, so obstacles spawn 20 units ahead, one every 10 units of
             // progress. Random.Range with ints leaves out 66, so every slot of engeller, indexes 0
             // to 65, must be filled.
-            if (this.transform.position.z> ucuncunokta)
+            if (this.transform.position.z> engelnoktasi)
             {
-                Instantiate(engeller[Random.Range(0,66)], new Vector3(0, 0, (float)(ucuncunokta+20)), Quaternion.identity);
-                ucuncunokta = ucuncunokta + 10;
+                Instantiate(engeller[Random.Range(0,66)], new Vector3(0, 0, (float)(engelnoktasi+20)), Quaternion.identity);
+                engelnoktasi = engelnoktasi + 10;
             }
 
             
@@ -355,9 +355,9 @@ public class hareket2 : MonoBehaviour {
         if (oyunhizi <= 0 )
         {
             GUI.Box(new Rect(0, 0, screen_width, screen_height),string.Empty);
-            // OnGUI runs several times per frame, so bikerea makes the coin total save and the ad
-            // call happen once per run.
-            if (bikerea == 0)
+            // OnGUI runs several times per frame, so altinkaydedildimi makes the coin total save
+            // and the ad call happen once per run.
+            if (altinkaydedildimi == 0)
             {
                 if (PlayerPrefs.HasKey("kacaltin"))
                 {
@@ -370,7 +370,7 @@ public class hareket2 : MonoBehaviour {
                     PlayerPrefs.Flush();
                 }
                 reklamgoster();
-                bikerea = 1;
+                altinkaydedildimi = 1;
             }
             GUI.Label(new Rect(10, 10, screen_width/8, screen_width/8), altintexture);
             GUI.Label(new Rect(screen_width / 8+15, 10, screen_width/8*7, screen_width/8), kacaltin + " + " + (sonz - ilkz) + "m = " + (kacaltin + sonz - ilkz));

@@ -31,7 +31,7 @@ public class hareket3 : MonoBehaviour{
 	public Texture highscoretexture;
 	public Texture sandglasstexture;
 	private int bikere;
-	private int bikerea;
+	private int altinkaydedildimi;
 	private int oyunhiziartisi;
 	private int magnetvarmi;
 	private int biseyvarmi; 
@@ -40,9 +40,9 @@ public class hareket3 : MonoBehaviour{
 	private double baslangicates;
 	private double bitis;
 	private bool canCallFunction = true;
-	private double ilknokta;
-	private double ikincinokta  = 81;
-	private double ucuncunokta;
+	private double yolnoktasi;
+	private double sonrakiyol  = 81;
+	private double engelnoktasi;
 	private double oyunhizi = 8;
 	public GameObject[] engeller = new GameObject[66];
 	public GameObject duzyol;
@@ -75,9 +75,9 @@ public class hareket3 : MonoBehaviour{
 		sprintHash = Animator.StringToHash("sprint");
 		fireHash = Animator.StringToHash("R2L_swipe");
 		dieHash = Animator.StringToHash("die");
-		// The three z markers drive spawning. ilknokta triggers road pieces, ikincinokta is where
-		// the next one goes, and ucuncunokta triggers obstacles.
-		ilknokta = gameObject.transform.position.z;
+		// The three z markers drive spawning. yolnoktasi triggers road pieces, sonrakiyol is where
+		// the next one goes, and engelnoktasi triggers obstacles.
+		yolnoktasi = gameObject.transform.position.z;
 		zombiyposition = gameObject.transform.position.y;
 		// Speeds up every 30 seconds. Crashing cancels it so the speed stops rising.
 		InvokeRepeating("oyunhizifonksiyon",30,30);
@@ -103,25 +103,25 @@ public class hareket3 : MonoBehaviour{
 			ziplamafonksiyon();
 			
 			altinfonksiyon();
-			if(gameObject.transform.position.z >ilknokta)
+			if(gameObject.transform.position.z >yolnoktasi)
 			{
 				
 				// Road pieces are 40.5 units apart, and each is placed about 81 units past the
 				// trigger point, so the road stays ahead of the runner.
-				Instantiate(duzyol,new Vector3(0,0, (float)ikincinokta),Quaternion.identity);	
-				ilknokta += 40.5f;
-				ikincinokta +=40.5f;
+				Instantiate(duzyol,new Vector3(0,0, (float)sonrakiyol),Quaternion.identity);	
+				yolnoktasi += 40.5f;
+				sonrakiyol +=40.5f;
 				
 			}
-			if(gameObject.transform.position.z> ucuncunokta)
+			if(gameObject.transform.position.z> engelnoktasi)
 			{
 		
 				// The int overload of Random.Range excludes the upper bound, so this picks an
 				// index from 0 to 65 across all 66 obstacle slots. Each obstacle is placed 20
 				// units past its trigger, and one is spawned every 10 units.
-				Instantiate(engeller[UnityEngine.Random.Range(0,66)],new Vector3 (0,0 , (float)(ucuncunokta +20)),Quaternion.identity);
+				Instantiate(engeller[UnityEngine.Random.Range(0,66)],new Vector3 (0,0 , (float)(engelnoktasi +20)),Quaternion.identity);
 				
-				ucuncunokta += 10;
+				engelnoktasi += 10;
 				
 				
 				
@@ -190,10 +190,10 @@ public class hareket3 : MonoBehaviour{
 				
 			}
 			// Remaps the device axes for landscape play. Tilt along device x steers sideways.
-			Vector3 dir =Vector3.zero;
-			dir.x = -Input.acceleration.y;
-			dir.z = -Input.acceleration.x;
-			dir.y = -Input.acceleration.z;
+			Vector3 acceleration =Vector3.zero;
+			acceleration.x = -Input.acceleration.y;
+			acceleration.z = -Input.acceleration.x;
+			acceleration.y = -Input.acceleration.z;
 			
 			if (ziplamami == true)
 			{
@@ -201,25 +201,25 @@ public class hareket3 : MonoBehaviour{
 				// moves the runner.
 				if(gameObject.transform.position.x < -1.45f)
 				{
-					if(dir.z <0)
+					if(acceleration.z <0)
 					{
-						gameObject.transform.Translate(dir.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
+						gameObject.transform.Translate(acceleration.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
 						
 					}
 					
 				}
 				else if(gameObject.transform.position.x > 0.68f)
 				{
-					if(dir.z >0)
+					if(acceleration.z >0)
 					{
-						gameObject.transform.Translate(dir.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
+						gameObject.transform.Translate(acceleration.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
 						
 					}
 					
 				}
 				else
 					
-					gameObject.transform.Translate(dir.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
+					gameObject.transform.Translate(acceleration.z*Time.deltaTime*-7,0, 0*Time.deltaTime,Space.World);
 				
 				
 			}
@@ -229,25 +229,25 @@ public class hareket3 : MonoBehaviour{
 			{
 				if (gameObject.transform.position.x < -1.45f)
 				{
-					if (dir.z < 0)
+					if (acceleration.z < 0)
 					{
-						gameObject.transform.Translate(dir.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
+						gameObject.transform.Translate(acceleration.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
 
 					}
 
 				}
 				else if (gameObject.transform.position.x > 0.68f)
 				{
-					if (dir.z > 0)
+					if (acceleration.z > 0)
 					{
-						gameObject.transform.Translate(dir.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
+						gameObject.transform.Translate(acceleration.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
 
 					}
 
 				}
 				else
 
-					gameObject.transform.Translate(dir.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
+					gameObject.transform.Translate(acceleration.z * Time.deltaTime * -7, 0, 0 * Time.deltaTime, Space.World);
 
 			}			 
 			 // Forward motion uses the current speed, which starts at 8 units per second.
@@ -419,9 +419,9 @@ public class hareket3 : MonoBehaviour{
 			
 						
 			GUI.Box(new Rect(0,0,buyukluk,yukseklik),string.Empty);
-			// bikerea makes the coin save and the ad happen only once, even though OnGUI runs many
-			// times per frame.
-			if(bikerea == 0)
+			// altinkaydedildimi makes the coin save and the ad happen only once, even though OnGUI
+			// runs many times per frame.
+			if(altinkaydedildimi == 0)
 			{
 				if(PlayerPrefs.HasKey("kacaltin"))
 				{       
@@ -434,7 +434,7 @@ public class hareket3 : MonoBehaviour{
 					PlayerPrefs.Flush();
 				}
 				reklamgoster();
-				bikerea =1;
+				altinkaydedildimi =1;
 			}
 			GUI.Label(new Rect(10,10, buyukluk/8, buyukluk/8),altintexture);
 			// Score is coins plus whole metres run. For example, 30 coins and 500 m gives 530.

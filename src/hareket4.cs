@@ -64,7 +64,7 @@ public class hareket4 : MonoBehaviour
 
 	int bikere=0;
 
-	int bikerea=0;
+	int altinkaydedildimi=0;
 
 	int oyunhiziartisi = 0;
 
@@ -83,11 +83,11 @@ public class hareket4 : MonoBehaviour
 
 	bool canCallFunction = true;
 
-	double ilknokta = 0;
+	double yolnoktasi = 0;
 
-	double ikincinokta = 81;
+	double sonrakiyol = 81;
 
-	double ucuncunokta = 0;
+	double engelnoktasi = 0;
 
 	double oyunhizi = 8;
 
@@ -144,7 +144,7 @@ public class hareket4 : MonoBehaviour
 
 		dieHash = Animator.StringToHash("die");
 
-		ilknokta = transform.position.z;
+		yolnoktasi = transform.position.z;
 
 		zombiyposition = transform.position.y;
 
@@ -176,26 +176,26 @@ public class hareket4 : MonoBehaviour
 
 		altinfonksiyon();
 
-		// The road piece is spawned at ikincinokta, which starts 81 ahead of the start z; each
+		// The road piece is spawned at sonrakiyol, which starts 81 ahead of the start z; each
 		// spawn moves both markers on by 40.5, so a new piece appears every 40.5 units of travel,
 		// always 81 ahead of the spawn point.
-		if(transform.position.z>ilknokta)
+		if(transform.position.z>yolnoktasi)
 		{
-			Instantiate(duzyol,new Vector3(0,0,(float)ikincinokta),Quaternion.identity);
-			ilknokta = ilknokta+40.5f;
-			ikincinokta = ikincinokta+40.5f;
+			Instantiate(duzyol,new Vector3(0,0,(float)sonrakiyol),Quaternion.identity);
+			yolnoktasi = yolnoktasi+40.5f;
+			sonrakiyol = sonrakiyol+40.5f;
 		}
 
-		// ucuncunokta starts at 0, not at the player's z, so on the first frames obstacles are
+		// engelnoktasi starts at 0, not at the player's z, so on the first frames obstacles are
 		// spawned every frame until it passes the player; after that one obstacle every 10 units,
 		// placed 20 ahead.
-		if(transform.position.z>ucuncunokta)
+		if(transform.position.z>engelnoktasi)
 		{
 			// The int overload of Random.Range excludes the upper bound, so this picks indices 0
 			// to 65, matching the 66-slot array; every slot must be filled or Instantiate gets
 			// null.
-			Instantiate(engeller[Random.Range(0,66)],new Vector3(0,0,(float)(ucuncunokta+20)),Quaternion.identity);
-			ucuncunokta = ucuncunokta+10;
+			Instantiate(engeller[Random.Range(0,66)],new Vector3(0,0,(float)(engelnoktasi+20)),Quaternion.identity);
+			engelnoktasi = engelnoktasi+10;
 		}
 
 		//If the jump button is pressed then jump.
@@ -380,9 +380,9 @@ public class hareket4 : MonoBehaviour
 			CancelInvoke("magnetfonksiyon");
 			InvokeRepeating("magnetfonksiyon",10,10);
 
-			Vector3 rscale = magnetobject.transform.localScale;
-			rscale.z=1;
-			magnetobject.transform.localScale = rscale;
+			Vector3 scale = magnetobject.transform.localScale;
+			scale.z=1;
+			magnetobject.transform.localScale = scale;
 			magnetvarmi=1;
 		}
 
@@ -501,9 +501,9 @@ public class hareket4 : MonoBehaviour
 	public void magnetfonksiyon()
 	{
 		
-		Vector3 rscale = magnetobject.transform.localScale;
-		rscale.z=0;
-		magnetobject.transform.localScale = rscale;
+		Vector3 scale = magnetobject.transform.localScale;
+		scale.z=0;
+		magnetobject.transform.localScale = scale;
 		magnetvarmi=0;
 		CancelInvoke("magnetfonksiyon");
 	}
@@ -528,9 +528,9 @@ public class hareket4 : MonoBehaviour
 		if(oyunhizi<=0)
 		{
 			GUI.Box(new Rect (0,0,width,height),""); 
-			// OnGUI runs many times per frame, so bikerea and bikere make the coin save, the ad
-			// and the high-score save happen once per game over.
-			if(bikerea==0)
+			// OnGUI runs many times per frame, so altinkaydedildimi and bikere make the coin save,
+			// the ad and the high-score save happen once per game over.
+			if(altinkaydedildimi==0)
 			{
 				if(PreviewLabs.PlayerPrefs.HasKey("kacaltin"))
 				{
@@ -545,7 +545,7 @@ public class hareket4 : MonoBehaviour
 
 				reklamgoster();
 
-				bikerea=1;
+				altinkaydedildimi=1;
 
 			}
 

@@ -31,7 +31,7 @@ public class hareket5 : MonoBehaviour
 	public Texture sandglasstexture; // kum saati resim
 	//polish yukari
 	private int bikere; //reklamin sikliginin de ki sayac
-	private int bikerea;//reklamin sikliginin de ki sayac
+	private int altinkaydedildimi;//reklamin sikliginin de ki sayac
 	private int oyunhiziartisi = 0; // oyun hizi her sn de 0.5 artir
 	private int magnetvarmi = 0;// magnet var mi 1 ise varsayilan
 	private int biseyvarmi = 0; // herhangi bir power up varsa 1 ise varsayilan
@@ -40,9 +40,9 @@ public class hareket5 : MonoBehaviour
 	private double baslangicates; // atesetme hareketi
 	private double bitis;// deniyorum
 	private bool canCallFunction = true;// atesederken bekletir
-	private double ilknokta; // ilk yol
-	private double ikincinokta = 81; // ikinci yol bu yollar surekli uretilir
-	private double ucuncunokta; // 66 tane engel vardir 2 arada bir uretiliyor
+	private double yolnoktasi; // ilk yol
+	private double sonrakiyol = 81; // ikinci yol bu yollar surekli uretilir
+	private double engelnoktasi; // 66 tane engel vardir 2 arada bir uretiliyor
 	private double oyunhizi = 8; // oyun basladiginda oyun hizi
 	public GameObject[] engeller = new GameObject[66]; // engeller icin
 	public GameObject duzyol; // yollar icin
@@ -76,7 +76,7 @@ public class hareket5 : MonoBehaviour
 		sprintHash = Animator.StringToHash ("sprint"); // sprint anim
 		fireHash = Animator.StringToHash ("R2L_swipe");// ates animasyon
 		dieHash = Animator.StringToHash ("die"); // olme animasyon
-		ilknokta = transform.position.z; // 1 yol ilk baslama noktasi
+		yolnoktasi = transform.position.z; // 1 yol ilk baslama noktasi
 		zombiyposition = transform.position.y; // dusmeyelim diye optimum y noktasi
 		InvokeRepeating ("oyunhizifonksiyon", 30, 30); // oyun hizi icin timer
 		ilkz = (int)transform.position.z; // ilk z
@@ -96,20 +96,20 @@ public class hareket5 : MonoBehaviour
 		if (!kazami) {//kazami degilse
 			ziplamafonksiyon ();// ziplama fonksiyonu
 			altinfonksiyon ();// altin toplayip kac altin kactigi
-			// Each time the character passes ilknokta, a road piece spawns at ikincinokta and both
+			// Each time the character passes yolnoktasi, a road piece spawns at sonrakiyol and both
 			// marks move 40.5 ahead, so the road stays one piece ahead of the runner.
-			if (transform.position.z > ilknokta) {// z si belirli bir noktada gecerse
-				Instantiate (duzyol, new Vector3 (0, 0, (float)ikincinokta), Quaternion.identity); // yol yarat
-				ilknokta += 40.5f;//sonrakine hazirla
-				ikincinokta += 40.5f;//sonrkaine hazirla
+			if (transform.position.z > yolnoktasi) {// z si belirli bir noktada gecerse
+				Instantiate (duzyol, new Vector3 (0, 0, (float)sonrakiyol), Quaternion.identity); // yol yarat
+				yolnoktasi += 40.5f;//sonrakine hazirla
+				sonrakiyol += 40.5f;//sonrkaine hazirla
 			}
-			// ucuncunokta begins at 0, so the first obstacle spawns 20 ahead of the origin, and
+			// engelnoktasi begins at 0, so the first obstacle spawns 20 ahead of the origin, and
 			// after that one spawns every 10 units of travel.
-			if (transform.position.z > ucuncunokta) {//burasi engeller icin
+			if (transform.position.z > engelnoktasi) {//burasi engeller icin
 				// Random.Range with int bounds leaves out the upper bound, so the index runs from
 				// 0 to 65 and matches the 66 slots of engeller; a shorter array would throw.
-				Instantiate (engeller [Random.Range (0, 66)], new Vector3 (0, 0, (float)(ucuncunokta + 20)), Quaternion.identity); // engel yarat
-				ucuncunokta += 10;//sonrakine hazirla
+				Instantiate (engeller [Random.Range (0, 66)], new Vector3 (0, 0, (float)(engelnoktasi + 20)), Quaternion.identity); // engel yarat
+				engelnoktasi += 10;//sonrakine hazirla
 			}
 			if (Input.GetKeyDown (KeyCode.Space)) { // eger boslyua basilirsa
 				anim.SetTrigger (jumpHash); // ziplamasi icin trig ver
@@ -160,42 +160,42 @@ public class hareket5 : MonoBehaviour
 				}
 				
 			}
-			Vector3 sayit = Vector3.zero;
-			sayit.x = -Input.acceleration.y;
-			sayit.z = -Input.acceleration.x;
-			sayit.y = -Input.acceleration.z;
+			Vector3 acceleration = Vector3.zero;
+			acceleration.x = -Input.acceleration.y;
+			acceleration.z = -Input.acceleration.x;
+			acceleration.y = -Input.acceleration.z;
 			
 			if (ziplamami == false) {//ziplamiyken hareket ederken
 				// Steering is clamped between x -1.45 and 0.68: beyond an edge, only tilt back
 				// toward the road is applied.
 				if (transform.position.x < -1.45f) { // hareketi kontrol etmek icin
-					if (sayit.z < 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
+					if (acceleration.z < 0) {
+						transform.Translate (acceleration.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
 					}
 				}
 				else if (transform.position.x > 0.68f) {
-					if (sayit.z > 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
+					if (acceleration.z > 0) {
+						transform.Translate (acceleration.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);
 					}
 				}
 
 				else
-					transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);        
+					transform.Translate (acceleration.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);        
 			}
 			else {
 				// While in the air at an edge, forward drift from ziplamasayi is left out.
 				if (transform.position.x < -1.45f) {
-					if (sayit.z < 0) {//ziplarken
-						transform.Translate (sayit.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
+					if (acceleration.z < 0) {//ziplarken
+						transform.Translate (acceleration.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
 					}
 				}
 				else if (transform.position.x > 0.68f) {
-					if (sayit.z > 0) {
-						transform.Translate (sayit.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
+					if (acceleration.z > 0) {
+						transform.Translate (acceleration.z * Time.deltaTime * -9, 0, 0 * Time.deltaTime, Space.World);
 					}
 				}
 				else
-					transform.Translate (sayit.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);       
+					transform.Translate (acceleration.z * Time.deltaTime * -9, 0, ziplamasayi * Time.deltaTime, Space.World);       
 			}
 			 
 			// Forward speed is set by oyunhizi in units per second, and the speed timer raises it
@@ -336,9 +336,9 @@ public class hareket5 : MonoBehaviour
 			int width = Screen.width; // en
 			int height = Screen.height; // boy
 			GUI.Box (new Rect (0, 0, width, height), string.Empty);
-			// bikerea stops the coin total being added to storage and the ad logic running again,
-			// since OnGUI is called many times per frame once the run is over.
-			if (bikerea == 0) {//reklam icin
+			// altinkaydedildimi stops the coin total being added to storage and the ad logic
+			// running again, since OnGUI is called many times per frame once the run is over.
+			if (altinkaydedildimi == 0) {//reklam icin
 				if (PreviewLabs.PlayerPrefs.HasKey ("kacaltin")) {
 					PreviewLabs.PlayerPrefs.SetInt ("kacaltin", PreviewLabs.PlayerPrefs.GetInt ("kacaltin") + kacaltin);
 					PreviewLabs.PlayerPrefs.Flush ();
@@ -348,7 +348,7 @@ public class hareket5 : MonoBehaviour
 					PreviewLabs.PlayerPrefs.Flush ();
 				}
 				reklamgoster ();
-				bikerea = 1;//sayac
+				altinkaydedildimi = 1;//sayac
 			}
 			
 			GUI.Label (new Rect (10, 10, width / 8, width / 8), altintexture);

@@ -37,7 +37,7 @@ public class howtoscript : MonoBehaviour {
 	public Texture sandglasstexture;
 	
 	private int bikere = 0;
-	private int bikerea = 0;
+	private int altinkaydedildimi = 0;
 	private int oyunhiziartisi = 0;
 	private int magnetvarmi = 0;
 	private int biseyvarmi = 0;
@@ -47,9 +47,9 @@ public class howtoscript : MonoBehaviour {
 	private double bitis=0;
 	bool canCallFunction = true;
 	
-	private double ilknokta;
-	private double ikincinokta = 81;
-	private double ucuncunokta;
+	private double yolnoktasi;
+	private double sonrakiyol = 81;
+	private double engelnoktasi;
 	
 	
 	private double oyunhizi = 8;
@@ -98,7 +98,7 @@ public class howtoscript : MonoBehaviour {
 		sprintHash = Animator.StringToHash("sprint");
 		fireHash = Animator.StringToHash("R2L_swipe");
 		dieHash = Animator.StringToHash("die");
-		ilknokta = transform.position.z;
+		yolnoktasi = transform.position.z;
 		zombiyposition = transform.position.y;
 		InvokeRepeating("oyunhizifonksiyon",30,30);
 		ilkz = (int)transform.position.z;
@@ -150,13 +150,13 @@ public class howtoscript : MonoBehaviour {
 			}
 
 			altinfonksiyon();
-			if(transform.position.z>ilknokta)
+			if(transform.position.z>yolnoktasi)
 			{
-				Instantiate(duzyol,new Vector3(0,0,(float)ikincinokta),Quaternion.identity);
+				Instantiate(duzyol,new Vector3(0,0,(float)sonrakiyol),Quaternion.identity);
 				
-				ilknokta=ilknokta+40.5f;
+				yolnoktasi=yolnoktasi+40.5f;
 				
-				ikincinokta=ikincinokta+40.5f;
+				sonrakiyol=sonrakiyol+40.5f;
 			}
 
 
@@ -469,7 +469,7 @@ public class howtoscript : MonoBehaviour {
 		if(oyunhizi<=0)
 		{
 			GUI.Box(new Rect(0,0,w,h),string.Empty);
-			if(bikerea==0)
+			if(altinkaydedildimi==0)
 			{
 				if (PreviewLabs.PlayerPrefs.HasKey("kacaltin"))
 				{
@@ -485,7 +485,7 @@ public class howtoscript : MonoBehaviour {
 
 				reklamgoster();
 				
-				bikerea=1;
+				altinkaydedildimi=1;
 			}
 			
 			GUI.Label(new Rect(10,10,w/8,w/8),altintexture);

@@ -24,7 +24,7 @@ public class menuhareket : MonoBehaviour {
 	
 	private double kameranerde=0;
 	
-	private int deger = 0;
+	private int dokunuldumu = 0;
 	
 	
 	private Animator anim1;
@@ -158,20 +158,20 @@ public class menuhareket : MonoBehaviour {
 		
 		if(Input.touchCount>0)
 		{
-			// deger makes a held touch act once; it clears only when every finger is lifted. While a
-			// level loads, the camera is bound for spot 6 and touches do nothing.
-			if(deger==0 && kamerayeri!=6)
+			// dokunuldumu makes a held touch act once; it clears only when every finger is lifted.
+			// While a level loads, the camera is bound for spot 6 and touches do nothing.
+			if(dokunuldumu==0 && kamerayeri!=6)
 			{
 				
 				RaycastHit hit = new RaycastHit();
 				
 				
-				Vector3 worldRay;
+				Vector3 screenPoint;
 				
 				
-				worldRay=new Vector3(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y,0);
+				screenPoint=new Vector3(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y,0);
 				
-				Ray ray  = kamera.ScreenPointToRay (worldRay);
+				Ray ray  = kamera.ScreenPointToRay (screenPoint);
 				
 				// Only the first touch is tested, up to 3000 units away.
 				if(Physics.Raycast(ray,out hit,3000))
@@ -363,11 +363,11 @@ public class menuhareket : MonoBehaviour {
 					
 					// Set only when the ray hit something, so a tap on empty space can repeat each
 					// frame.
-					deger=1;
+					dokunuldumu=1;
 				}
 			}
 		}
-		else deger=0;
+		else dokunuldumu=0;
 		
 	}
 	
