@@ -4,7 +4,6 @@ using System.Collections;
 [System.Serializable]
 public class hareket5 : MonoBehaviour
 {
-	//polish
 	public GameObject zombi; // temel
 	public Animator anim;// animasyonlama
 	public int jumpHash = 0;//ziplama
@@ -29,7 +28,6 @@ public class hareket5 : MonoBehaviour
 	public Texture menubutton; // menu icin resim
 	public Texture highscoretexture; // highcsore icin resim
 	public Texture sandglasstexture; // kum saati resim
-	//polish yukari
 	private int bikere; //reklamin sikliginin de ki sayac
 	private int altinkaydedildimi;//reklamin sikliginin de ki sayac
 	private int oyunhiziartisi = 0; // oyun hizi her sn de 0.5 artir
@@ -38,7 +36,7 @@ public class hareket5 : MonoBehaviour
 	private Texture hangiTexture; // hansi power-up varsa onun uzeri aciliyor
 	private double baslangic = 0; // zipla hareketi
 	private double baslangicates; // atesetme hareketi
-	private double bitis;// deniyorum
+	private double bitis;
 	private bool canCallFunction = true;// atesederken bekletir
 	private double yolnoktasi; // ilk yol
 	private double sonrakiyol = 81; // ikinci yol bu yollar surekli uretilir
@@ -316,7 +314,7 @@ public class hareket5 : MonoBehaviour
 	}
 	public virtual void oyunhizifonksiyon ()
 	{//oyun hiz artisi bir defada 5 arttirilir
-		// Caps the speed-up at five steps, so the speed goes no higher than 8 + 5 × 0.5 = 10.
+		// Caps the speed-up at five steps, so the speed goes no higher than 8 + 5 × 0.5 = 10.5.
 		if (oyunhiziartisi < 5) {
 			oyunhizi += 0.5f;
 			muzik.audio.pitch = muzik.audio.pitch + 0.01f;
